@@ -1,0 +1,28 @@
+using UnityEngine;
+// rotates the text towards the VR camera
+public class InGameTexte : MonoBehaviour
+{
+
+    private GameObject cam; //Camera to look at
+    public bool VR;
+    private Vector3 dir; //Direction to look towards
+    private Quaternion targetRot; //Rotation to look towards
+
+    //Set camera
+    void Start()
+    {
+        if (VR)
+        {
+            cam = GameObject.Find("VRCamera");
+        }
+    }
+    //Determine rotation and apply it
+    void Update()
+    {
+        dir = transform.position - cam.transform.position;
+        // Points the forward axis from the text toward the camera, with world up so the label
+        // never rolls.
+        Quaternion rotation = Quaternion.LookRotation(-dir, new Vector3(0f, 1f, 0f));
+        transform.rotation = rotation;
+    }
+}

@@ -1,0 +1,117 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Copies chosen position and rotation axes from controller objects each physics step, with an
+/// optional look-at tracking step.
+/// </summary>
+public class parts_behaviour : MonoBehaviour
+{
+    public bool A, B, C, X, Y, Z;
+
+    public delegate void Action();
+    private List<Action> transform_fun = new List<Action>();
+    private Vector3 tran, rot;
+    public bool global_coordinates;
+    public Vector3 offset_Pos, offset_Rot, offset_Lookat;
+    public GameObject controller_Pos, controller_Rot, controller_Lookat;
+    private IList<bool> boolTra, boolRot;
+
+    void Start()
+    {
+        // The axis flags are read once here, so changing them in the Inspector at runtime has no
+        // effect.
+        boolTra = new List<bool>() { X, Y, Z };
+        boolRot = new List<bool>() { A, B, C };
+
+        if (boolTra.Contains(true))
+        {
+            transform_fun.Add(() => { Position(); });
+            print("position added");
+        }
+        if (boolRot.Contains(true))
+        {
+            transform_fun.Add(() => { Rotation(); });
+            print("rotation added");
+        }
+        if (controller_Lookat)
+        {
+            transform_fun.Add(() => { Tracking(); });
+            print("tracking added");
+        }
+    }
+
+    void FixedUpdate()
+    {
+        foreach (Action DD in transform_fun)
+        {
+            DD();
+        }
+    }
+
+    void Position()
+    {
+        tran = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+        int count1 = 0;
+        foreach (bool b in boolTra)
+        {
+            if (b)
+            {
+                if (global_coordinates)
+                {
+                    // count1 indexes x, y, z in the same order as boolTra. Axes that are not
+                    // selected keep this object's current value.
+                    tran[count1] = controller_Pos.transform.position[count1];
+                }
+                else
+                {
+                    tran[count1] = controller_Pos.transform.localPosition[count1];
+                }
+            }
+            count1 += 1;
+        }
+
+        // offset_Pos is added each step to the copied axes. For axes that are not selected it is
+        // added on top of the current value, so they drift by the offset every step.
+        transform.position = tran + offset_Pos;
+    }
+
+    void Rotation()
+    {
+        rot = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z);
+        int count2 = 0;
+        foreach (bool b in boolRot)
+        {
+            if (b)
+            {
+                if (global_coordinates)
+                {
+                    // Copying Euler angles one at a time can flip near gimbal angles, because the
+                    // engine may report the same rotation with different component values.
+                    rot[count2] = controller_Rot.transform.eulerAngles[count2];
+                }
+                else
+                {
+                    rot[count2] = controller_Rot.transform.localEulerAngles[count2];
+                }
+            }
+            count2 += 1;
+        }
+
+        transform.eulerAngles = rot + offset_Rot;
+    }
+
+    void Tracking()
+    {
+        if (controller_Lookat)
+        {
+            // The target position is passed as the up vector.
+            transform.LookAt(controller_Lookat.transform, controller_Lookat.transform.position);
+            transform.localEulerAngles = transform.localEulerAngles + offset_Lookat;
+        }
+    }
+
+
+}
