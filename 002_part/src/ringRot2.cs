@@ -12,7 +12,7 @@ public class ringRot2 : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        head = GameObject.Find("Spindel");
+        head = GameObject.Find("spindle");
     }
 
     // Update is called once per frame
