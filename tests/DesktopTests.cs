@@ -115,7 +115,9 @@ public class DesktopTests
         Assert.True(UnityEngine.Object.FindObjectOfType<Player_controller>().pieceLoaded);
         Near(At("rackPlate").position + new Vector3(0, 0.16f, 0), At("piece").position);
 
-        Run(Press("piece") + Press("stand"));
+        // Taken from the rack, the piece is no longer loaded: the rack goes in without it.
+        Run(Loaded + Press("piece") + Press("stand") + RackOut);
+        Assert.False(UnityEngine.Object.FindObjectOfType<Player_controller>().pieceLoaded);
         Near(new Vector3(-0.9f, 1.35f, -1.1f), At("piece").position);
     }
 

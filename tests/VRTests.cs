@@ -44,11 +44,13 @@ public class VRTests
     [Fact]
     public void TheTriggerMovesThePieceUsesTheGlassesAndTheDoor()
     {
-        Run(Take + Trigger("piece") + Trigger("rack") + "frames 140\n" + Trigger("rackPlate"), vr: true);
+        string loaded = Take + Trigger("piece") + Trigger("rack") + "frames 140\n" + Trigger("rackPlate");
+        Run(loaded, vr: true);
         Assert.True(Object.FindObjectOfType<Player_controller>().pieceLoaded);
         Near(At("rackPlate").position + new Vector3(0, 0.16f, 0), At("piece").position);
 
-        Run(Trigger("piece") + Trigger("stand"), vr: true);
+        Run(loaded + Trigger("piece") + Trigger("stand"), vr: true);
+        Assert.False(Object.FindObjectOfType<Player_controller>().pieceLoaded);
         Near(new Vector3(-0.9f, 1.35f, -1.1f), At("piece").position);
 
         Run(Trigger("glasses"), vr: true);

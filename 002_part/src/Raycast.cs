@@ -105,6 +105,7 @@ public class Raycast : MonoBehaviour
                 if (picked.name == "piece")
                 {
                     havePiece = true;
+                    script.pieceLoaded = false;
                 }
                 handFree = false;
             }

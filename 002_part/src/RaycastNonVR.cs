@@ -71,12 +71,15 @@ public class RaycastNonVR : MonoBehaviour
                 {
                     haveTeach = true;
                 }
+                if (picked.name == "piece")
+                {
+                    script.pieceLoaded = false;
+                }
 
                 handFree = false;
             }
             
-            // The release branches read picked.name, so they depend on something having been
-            // picked before.
+            // The release branches read picked.name only while something is held.
             if(Physics.Raycast(ray, out hit, 2f, table_mask) && handFree == false && mouse == false && picked.name == "teach")
             {
                 mouse = true;
@@ -85,8 +88,8 @@ public class RaycastNonVR : MonoBehaviour
                 haveTeach = false;
                 handFree = true;
             }
-            // Placing the piece on the rack sets handFree without clearing picked. Later presses
-            // still see picked named "piece".
+            // Placing the piece on the rack sets handFree without clearing picked, so each branch
+            // also asks for a busy hand.
             if (Physics.Raycast(ray, out hit, 2f, rack_mask) && handFree == false && mouse == false && picked.name == "piece" && script.rackOut == true)
             {
                 mouse = true;
@@ -95,7 +98,7 @@ public class RaycastNonVR : MonoBehaviour
                 handFree = true;
             }
 
-            if (Physics.Raycast(ray, out hit, 2f, stand_mask) && mouse == false && picked.name == "piece")
+            if (Physics.Raycast(ray, out hit, 2f, stand_mask) && handFree == false && mouse == false && picked.name == "piece")
             {
 
                 mouse = true;

@@ -87,6 +87,7 @@ public class flatRaycast : MonoBehaviour
                 if(picked.name == "piece")
                 {
                     havePiece = true;
+                    script.pieceLoaded = false;
                 }
                 handFree = false;
             }
