@@ -177,9 +177,18 @@ public class DesktopTests
         Assert.Equal(spindle.position.x, At("bridge").position.x, 4);
         Assert.Equal(spindle.eulerAngles.x, At("swivel").eulerAngles.x, 2);
         Near(Direction(spindle.position - At("cable").position), At("cable").forward);
+        Assert.Equal(0, At("cable").right.y, 3);
         Vector3 level = spindle.position - At("ring").position;
         level.y = 0;
         Near(Direction(level), At("ring").rotation * Vector3.left);
         Near(spindle.forward, At("ringOuter").forward);
+
+        // Offsets hold: a copied axis keeps its offset from the spindle, the others stay put.
+        At("bridge").GetComponent<parts_behaviour>().offset_Pos = new Vector3(0.1f, 0.1f, 0);
+        At("swivel").GetComponent<parts_behaviour>().offset_Rot = new Vector3(5, 5, 0);
+        PlayerLoop.Step();
+        PlayerLoop.Step();
+        Near(new Vector3(spindle.position.x + 0.1f, 2.2f, -0.3f), At("bridge").position);
+        Near(new Vector3(spindle.eulerAngles.x + 5, 0, 0), At("swivel").eulerAngles, 1e-2f);
     }
 }

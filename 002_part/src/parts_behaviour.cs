@@ -69,13 +69,13 @@ public class parts_behaviour : MonoBehaviour
                 {
                     tran[count1] = controller_Pos.transform.localPosition[count1];
                 }
+                tran[count1] += offset_Pos[count1];
             }
             count1 += 1;
         }
 
-        // offset_Pos is added each step to the copied axes. For axes that are not selected it is
-        // added on top of the current value, so they drift by the offset every step.
-        transform.position = tran + offset_Pos;
+        // offset_Pos is added to the copied axes only, so the others hold still.
+        transform.position = tran;
     }
 
     void Rotation()
@@ -96,19 +96,19 @@ public class parts_behaviour : MonoBehaviour
                 {
                     rot[count2] = controller_Rot.transform.localEulerAngles[count2];
                 }
+                rot[count2] += offset_Rot[count2];
             }
             count2 += 1;
         }
 
-        transform.eulerAngles = rot + offset_Rot;
+        transform.eulerAngles = rot;
     }
 
     void Tracking()
     {
         if (controller_Lookat)
         {
-            // The target position is passed as the up vector.
-            transform.LookAt(controller_Lookat.transform, controller_Lookat.transform.position);
+            transform.LookAt(controller_Lookat.transform, Vector3.up);
             transform.localEulerAngles = transform.localEulerAngles + offset_Lookat;
         }
     }
