@@ -150,6 +150,12 @@ public class DesktopTests
 
         Run("key Space\nframes 1");
         Assert.All(UnityEngine.Object.FindObjectsOfType<comment>(), c => Assert.Equal("", c.GetComponent<TextMesh>().text));
+
+        // Without VR, a text turned by InGameTexte faces the desktop player.
+        Transform label = new GameObject("label").transform;
+        label.gameObject.AddComponent<InGameTexte>();
+        PlayerLoop.Step();
+        Near(Direction(At("frontPlayer").position - label.position), label.forward);
     }
 
     [Fact]

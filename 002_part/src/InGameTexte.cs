@@ -1,5 +1,5 @@
 using UnityEngine;
-// rotates the text towards the VR camera
+// rotates the text towards the VR camera, or the desktop player without VR
 public class InGameTexte : MonoBehaviour
 {
 
@@ -14,6 +14,10 @@ public class InGameTexte : MonoBehaviour
         if (VR)
         {
             cam = GameObject.Find("VRCamera");
+        }
+        else
+        {
+            cam = GameObject.Find("frontPlayer");
         }
     }
     //Determine rotation and apply it
