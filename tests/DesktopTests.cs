@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -124,11 +125,21 @@ public class DesktopTests
     [Fact]
     public void AutomaticModePlaysTheToolPathRowByRow()
     {
+        // The file ends with a newline; its decimal point is '.' whatever the culture.
         float[][] rows = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "toolpath.txt"))
-            .Split('\n').Select(r => r.Split(';').Select(float.Parse).ToArray()).ToArray();
+            .TrimEnd().Split('\n').Select(r => r.Split(';').Select(f => float.Parse(f, CultureInfo.InvariantCulture)).ToArray()).ToArray();
         Vector3 Row(int i) => new Vector3(rows[i][1] / 1000, rows[i][2] / 1000 + 1.65f, rows[i][3] / 1000 + 0.18f);
 
-        Run(Loaded + Press("automatic") + "frames 2");
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            Run(Loaded + Press("automatic") + "frames 2");
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
         Near(Row(10), At("spindle").position);
         Assert.Equal("highlight", At("automatic").GetComponent<MeshRenderer>().material.name);
 

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.IO; // reading in text files 
+using System.Globalization;
 
 public class autoMode : MonoBehaviour
 {
@@ -26,10 +27,9 @@ public class autoMode : MonoBehaviour
         StreamReader reader = new StreamReader(Application.dataPath + "/StreamingAssets/" + Dateiname);
         string alles = reader.ReadToEnd();
         reader.Close();
-        // Lines split on '\n' and fields on ';'. A line with more than five fields, or an empty
-        // line such as one after a trailing newline, makes parsing throw. float.Parse follows the
-        // current culture's decimal separator.
-        string[] alleZeilen = alles.Split('\n');
+        // Lines split on '\n' and fields on ';', with '.' as the decimal point. A line with more
+        // than five fields makes parsing throw; a newline after the last row is dropped.
+        string[] alleZeilen = alles.TrimEnd().Split('\n');
         Laenge_Anim = alleZeilen.Length;
         string[,] Bewegung_string = new string[alleZeilen.Length,5];
         Bewegung_float = new double[alleZeilen.Length, 5];
@@ -40,7 +40,7 @@ public class autoMode : MonoBehaviour
             {
                 Bewegung_string[l, x] = teileEinerZeile[x];
                 str = Bewegung_string[l,x];
-                Bewegung_float[l,x] = float.Parse(str);
+                Bewegung_float[l,x] = float.Parse(str, CultureInfo.InvariantCulture);
             }            
         }
         Startposition = new Vector3(0f, 1.65f, 0.18f);
