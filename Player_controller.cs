@@ -30,9 +30,9 @@ public class Player_controller : MonoBehaviour
     private bool screenIsActive = true;
     private float offset; //when applying videos, to correct shift in x
     private float infoDuration = 2f;
-    private string i;
-    private string j;
-    private IList<string> l;
+    private string axis;
+    private string direction;
+    private IList<string> parts;
     private bool rackMove = false;
     private bool info = false;
     private Vector3 rackPos;
@@ -176,16 +176,16 @@ public class Player_controller : MonoBehaviour
         // for applying videos: decodes button to direction and manipulating axis
         if (button.Contains("_"))
         {
-            // Names like "x_n" split into axis i and direction j. Anything after a second
+            // Names like "x_n" split into axis and direction. Anything after a second
             // underscore is ignored.
-            l = button.Split('_');
-            i = l[0];
-            j = l[1];
+            parts = button.Split('_');
+            axis = parts[0];
+            direction = parts[1];
         }
         else
         {
-            i = "";
-            j = "";
+            axis = "";
+            direction = "";
         }
 
         //turn display on/off
@@ -225,10 +225,10 @@ public class Player_controller : MonoBehaviour
         }
 
         //setting head speed up or down
-        if(i == "speed")
+        if(axis == "speed")
         {
             // Any suffix other than "p" lowers the speed. The != checks keep it between 1 and 10.
-            if(j == "p") // positive max 10
+            if(direction == "p") // positive max 10
             {
                 if(speedHead != 10)
                 {
@@ -265,10 +265,10 @@ public class Player_controller : MonoBehaviour
         if(manu)
         {
             // x-direction
-            if (Input.GetKey(KeyCode.X) || i =="x")
+            if (Input.GetKey(KeyCode.X) || axis =="x")
             {
                 x = 1;
-                if (Input.GetKey(KeyCode.Space) || j == "n")
+                if (Input.GetKey(KeyCode.Space) || direction == "n")
                 {
                     x = -1;
                 }
@@ -282,10 +282,10 @@ public class Player_controller : MonoBehaviour
             }
 
             //y-direction
-            if (Input.GetKey(KeyCode.Y) || i == "y")
+            if (Input.GetKey(KeyCode.Y) || axis == "y")
             {
                 y = 1;
-                if (Input.GetKey(KeyCode.Space) || j == "n")
+                if (Input.GetKey(KeyCode.Space) || direction == "n")
                 {
                     y = -1;
                 }
@@ -298,10 +298,10 @@ public class Player_controller : MonoBehaviour
             }
 
             //z-direction
-            if (Input.GetKey(KeyCode.Z) || i == "z")
+            if (Input.GetKey(KeyCode.Z) || axis == "z")
             {
                 z = 1;
-                if (Input.GetKey(KeyCode.Space) || j == "n")
+                if (Input.GetKey(KeyCode.Space) || direction == "n")
                 {
                     z = -1;
                 }
@@ -315,11 +315,11 @@ public class Player_controller : MonoBehaviour
             }
 
             //rotation about x-axis
-            if (Input.GetKey(KeyCode.A) || i == "a")
+            if (Input.GetKey(KeyCode.A) || axis == "a")
             {
                 a = 1;
                 //increase or decrease rotation angle
-                if (Input.GetKey(KeyCode.Space) || j == "n")
+                if (Input.GetKey(KeyCode.Space) || direction == "n")
                 {
                     teta -= angle;
                     a = -1;
@@ -341,7 +341,7 @@ public class Player_controller : MonoBehaviour
             }
 
             //rotation about y-axis
-            if (Input.GetKey(KeyCode.C) || i == "c")
+            if (Input.GetKey(KeyCode.C) || axis == "c")
             {
                 // Direction here comes from Space only; the button suffix is not read.
                 if (Input.GetKey(KeyCode.Space))

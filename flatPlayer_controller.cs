@@ -39,9 +39,9 @@ public class flatPlayer_controller : MonoBehaviour
     private float limX = 1f;
     private float offset;
 
-    private string i;
-    private string j;
-    private IList<string> l;
+    private string axis;
+    private string direction;
+    private IList<string> parts;
 
     private bool screenIsActive;
     private bool rackMove;
@@ -170,20 +170,20 @@ public class flatPlayer_controller : MonoBehaviour
     /// <summary>
     /// Button names are either a plain command ("cam", "automatic", "manual", "rack") or an
     /// "axis_direction" pair split on '_'. Only the first two parts are used. A name without '_'
-    /// clears i and j, so no axis jogs.
+    /// clears axis and direction, so no axis jogs.
     /// </summary>
     public void teachButton(string input)
     {
         print("the button \'" + input + "\' was pressed");
 
         if (input.Contains("_")){
-            l = input.Split('_');
-            i = l[0];
-            j = l[1];
+            parts = input.Split('_');
+            axis = parts[0];
+            direction = parts[1];
         }
         else {
-            i = "";
-			j = "";
+            axis = "";
+			direction = "";
         }
         
         if(input == "cam") {
@@ -216,8 +216,8 @@ public class flatPlayer_controller : MonoBehaviour
 
         // Speed only changes on the frame KeypadEnter goes down, so a held button steps once per
         // press. The range is kept at 1 to 10.
-        if (i == "speed" && Input.GetKeyDown(KeyCode.KeypadEnter)) {
-            if(j == "p") {
+        if (axis == "speed" && Input.GetKeyDown(KeyCode.KeypadEnter)) {
+            if(direction == "p") {
                 if(speedHead != 10) {
                     speedHead += 1;
                 }
@@ -240,27 +240,27 @@ public class flatPlayer_controller : MonoBehaviour
             // Space or the "_n" suffix reverses the direction. A move is allowed while the head is
             // inside its limit, or while it points back toward the centre, so it can always leave
             // an overrun. Each step is 0.0002 * speedHead, e.g. 0.002 at speed 10.
-            if (Input.GetKey(KeyCode.X) || i == "x") {
+            if (Input.GetKey(KeyCode.X) || axis == "x") {
                 x = 1;
-                if (Input.GetKey(KeyCode.Space) || j == "n") { x = -1; }
+                if (Input.GetKey(KeyCode.Space) || direction == "n") { x = -1; }
                 if ((Mathf.Abs(head.transform.localPosition.x) < limX) || (Mathf.Sign(head.transform.localPosition.x) != x)) { head.transform.position += new Vector3(x * 0.0002f * speedHead, 0, 0); } 
             }
-            if (Input.GetKey(KeyCode.Y) || i == "y") {
+            if (Input.GetKey(KeyCode.Y) || axis == "y") {
                 y = 1;
-                if (Input.GetKey(KeyCode.Space) || j == "n") { y = -1; }
+                if (Input.GetKey(KeyCode.Space) || direction == "n") { y = -1; }
                 // The Y travel is kept within 0.3 of a centre height of 1.6 in local space.
                 if ((Mathf.Abs(head.transform.localPosition.y - 1.6f) < 0.3) || (Mathf.Sign(head.transform.localPosition.y - 1.6f) != y)) { head.transform.position += new Vector3(0, y * 0.0002f * speedHead, 0); }
             }
-            if (Input.GetKey(KeyCode.Z) || i == "z") {
+            if (Input.GetKey(KeyCode.Z) || axis == "z") {
 				z = 1;
-				if (Input.GetKey(KeyCode.Space) || j == "n") { z = -1; }
+				if (Input.GetKey(KeyCode.Space) || direction == "n") { z = -1; }
 				// The Z travel is kept within 0.2 of the offset for the current band.
 				if ((Mathf.Abs(head.transform.localPosition.z - offset) < 0.2f) || (Mathf.Sign(head.transform.localPosition.z - offset) != z)) { head.transform.position += new Vector3(0, 0 , (z * 0.0002f * speedHead)); }
 			}
 
-			if (Input.GetKey(KeyCode.A) || i == "a") {
+			if (Input.GetKey(KeyCode.A) || axis == "a") {
                 a = 1;
-                if (Input.GetKey(KeyCode.Space) || j == "n") { teta -= angle; a = -1; }
+                if (Input.GetKey(KeyCode.Space) || direction == "n") { teta -= angle; a = -1; }
                 else {teta += angle;}
                 print(head.transform.localEulerAngles);
                 // The rotation about x is kept between about 270 and 359 degrees. The values
@@ -272,7 +272,7 @@ public class flatPlayer_controller : MonoBehaviour
                     head.transform.Rotate(a * 0.03f * speedHead, 0f, 0f);
                 }
             }
-			if (Input.GetKey(KeyCode.C) || i == "c") {
+			if (Input.GetKey(KeyCode.C) || axis == "c") {
 				if (Input.GetKey(KeyCode.Space)){a = -1; } else { a = 1; }
 				// The C rotation has no limit, and unlike the other axes it cannot be reversed
 				// with "_n".
