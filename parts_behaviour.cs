@@ -28,50 +28,50 @@ public class parts_behaviour : MonoBehaviour
 
         if (boolTra.Contains(true))
         {
-            transform_fun.Add(() => { Position(); });
+            transform_fun.Add(Position);
             print("position added");
         }
         if (boolRot.Contains(true))
         {
-            transform_fun.Add(() => { Rotation(); });
+            transform_fun.Add(Rotation);
             print("rotation added");
         }
         if (controller_Lookat)
         {
-            transform_fun.Add(() => { Tracking(); });
+            transform_fun.Add(Tracking);
             print("tracking added");
         }
     }
 
     void FixedUpdate()
     {
-        foreach (Action DD in transform_fun)
+        foreach (Action action in transform_fun)
         {
-            DD();
+            action();
         }
     }
 
     void Position()
     {
-        tran = new Vector3(transform.position.x, transform.position.y, transform.position.z);
-        int count1 = 0;
+        tran = transform.position;
+        int axis = 0;
         foreach (bool b in boolTra)
         {
             if (b)
             {
                 if (global_coordinates)
                 {
-                    // count1 indexes x, y, z in the same order as boolTra. Axes that are not
+                    // axis indexes x, y, z in the same order as boolTra. Axes that are not
                     // selected keep this object's current value.
-                    tran[count1] = controller_Pos.transform.position[count1];
+                    tran[axis] = controller_Pos.transform.position[axis];
                 }
                 else
                 {
-                    tran[count1] = controller_Pos.transform.localPosition[count1];
+                    tran[axis] = controller_Pos.transform.localPosition[axis];
                 }
-                tran[count1] += offset_Pos[count1];
+                tran[axis] += offset_Pos[axis];
             }
-            count1 += 1;
+            axis += 1;
         }
 
         // offset_Pos is added to the copied axes only, so the others hold still.
@@ -80,8 +80,8 @@ public class parts_behaviour : MonoBehaviour
 
     void Rotation()
     {
-        rot = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z);
-        int count2 = 0;
+        rot = transform.eulerAngles;
+        int axis = 0;
         foreach (bool b in boolRot)
         {
             if (b)
@@ -90,15 +90,15 @@ public class parts_behaviour : MonoBehaviour
                 {
                     // Copying Euler angles one at a time can flip near gimbal angles, because the
                     // engine may report the same rotation with different component values.
-                    rot[count2] = controller_Rot.transform.eulerAngles[count2];
+                    rot[axis] = controller_Rot.transform.eulerAngles[axis];
                 }
                 else
                 {
-                    rot[count2] = controller_Rot.transform.localEulerAngles[count2];
+                    rot[axis] = controller_Rot.transform.localEulerAngles[axis];
                 }
-                rot[count2] += offset_Rot[count2];
+                rot[axis] += offset_Rot[axis];
             }
-            count2 += 1;
+            axis += 1;
         }
 
         transform.eulerAngles = rot;
