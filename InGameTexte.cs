@@ -26,7 +26,7 @@ public class InGameTexte : MonoBehaviour
         dir = transform.position - cam.transform.position;
         // Points the forward axis from the text toward the camera, with world up so the label
         // never rolls.
-        Quaternion rotation = Quaternion.LookRotation(-dir, new Vector3(0f, 1f, 0f));
+        Quaternion rotation = Quaternion.LookRotation(-dir, Vector3.up);
         transform.rotation = rotation;
     }
 }

@@ -134,7 +134,7 @@ public class Raycast : MonoBehaviour
                 
                 mouse = true;
                 piece.transform.position = script.rack.transform.position + new Vector3(0f, 0.16f, 0f);
-                piece.transform.eulerAngles = new Vector3(0f, 0f, 0f);
+                piece.transform.eulerAngles = Vector3.zero;
                 script.pieceLoaded = true;
                 handFree = true;
                 havePiece = false;
@@ -168,7 +168,7 @@ public class Raycast : MonoBehaviour
             Vector3 pos = playerCam.transform.position + front.transform.forward + -0.3f*front.transform.right;
             teach.transform.position = pos;
             dirTeach = teach.transform.position -  front.transform.position;
-            Quaternion rotTeach = Quaternion.LookRotation(-dirTeach, new Vector3(0f, 1f, 0f));
+            Quaternion rotTeach = Quaternion.LookRotation(-dirTeach, Vector3.up);
             teach.transform.rotation = rotTeach;           
         }
         //move piece

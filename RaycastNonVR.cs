@@ -122,7 +122,7 @@ public class RaycastNonVR : MonoBehaviour
 
             // Rotation
             dirTeach = picked.transform.position - front.transform.position;
-            Quaternion rotTeach = Quaternion.LookRotation(-dirTeach, new Vector3(0, 1, 0));
+            Quaternion rotTeach = Quaternion.LookRotation(-dirTeach, Vector3.up);
             picked.transform.rotation = rotTeach;
         }
     }

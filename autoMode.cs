@@ -84,8 +84,8 @@ public class autoMode : MonoBehaviour
             // and column 4 turns about world y, negated.
             TCP.transform.eulerAngles = Startrotation;
             // different rotation axis 
-            TCP.transform.RotateAround(TCP.transform.position, new Vector3(1f, 0f, 0f), (float)Bewegung_float[Zeitschritt, 0]);
-            TCP.transform.RotateAround(TCP.transform.position, new Vector3(0f, 1f, 0f), -(float)Bewegung_float[Zeitschritt, 4]);
+            TCP.transform.RotateAround(TCP.transform.position, Vector3.right, (float)Bewegung_float[Zeitschritt, 0]);
+            TCP.transform.RotateAround(TCP.transform.position, Vector3.up, -(float)Bewegung_float[Zeitschritt, 4]);
             // The roll produced by the two turns is kept in C_Rot, then zeroed on the model.
             C_Rot = TCP.transform.localEulerAngles.z;
             TCP.transform.localEulerAngles = new Vector3(TCP.transform.localEulerAngles.x, TCP.transform.localEulerAngles.y, 0);

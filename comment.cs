@@ -42,7 +42,7 @@ public class comment : MonoBehaviour
         }
         dir = transform.position - cam.transform.position;
         // Unlike InGameTexte, forward points away from the camera.
-        Quaternion rotTeach = Quaternion.LookRotation(dir, new Vector3(0f, 1f, 0f));
+        Quaternion rotTeach = Quaternion.LookRotation(dir, Vector3.up);
         transform.rotation = rotTeach;
     }
 }

@@ -18,7 +18,7 @@ public class flatPlayer_controller : MonoBehaviour
     /// One degree in radians (pi / 180); used as the step added to teta for each frame the A axis
     /// is jogged.
     /// </summary>
-    [Range(0.001f, 3.142f)] private float angle = 0.017453292f;
+    [Range(0.001f, 3.142f)] private float angle = Mathf.Deg2Rad;
     private GameObject head;
     private GameObject screen;
     private GameObject piece;

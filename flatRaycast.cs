@@ -140,7 +140,7 @@ public class flatRaycast : MonoBehaviour
 
 			// Rotation
 			dirTeach = teach.transform.position - front.transform.position;
-			Quaternion rotTeach = Quaternion.LookRotation(-dirTeach, new Vector3(0, 1, 0));
+			Quaternion rotTeach = Quaternion.LookRotation(-dirTeach, Vector3.up);
 			teach.transform.rotation = rotTeach;
 		}
         if (havePiece == true){
@@ -149,7 +149,7 @@ public class flatRaycast : MonoBehaviour
 
 			// Rotation
 			dirTeach = piece.transform.position - front.transform.position;
-			Quaternion rotTeach = Quaternion.LookRotation(-dirTeach, new Vector3(0, 1, 0));
+			Quaternion rotTeach = Quaternion.LookRotation(-dirTeach, Vector3.up);
 			piece.transform.rotation = rotTeach;
 		}
     }

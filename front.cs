@@ -20,7 +20,7 @@ public class front : MonoBehaviour
     void Update()
     {
         //Follow the camera's heading every frame
-        Quaternion rot = Quaternion.LookRotation(new Vector3(0, 1, 0),Cam.transform.forward);
+        Quaternion rot = Quaternion.LookRotation(Vector3.up,Cam.transform.forward);
         transform.rotation = rot;
 
     }

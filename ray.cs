@@ -10,7 +10,7 @@ public class ray : MonoBehaviour
     public GameObject hand;
     public float lenghtRay = 0.5f;
 
-    Vector3 pos = new Vector3(0,0,0);
+    Vector3 pos = Vector3.zero;
 
     private Camera cam;
     public SteamVR_Action_Boolean button;
