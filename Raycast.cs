@@ -92,7 +92,7 @@ public class Raycast : MonoBehaviour
                 pressed(button);
             }           
 
-            //pick up pscip for picking up objects
+            //pick up objects
             if (Physics.Raycast(hitRay, out hit, 2, pick_mask))
             {                
                 mouse = true;

@@ -44,9 +44,9 @@ public class RaycastNonVR : MonoBehaviour
     void Update()
     {
         //Press buttons on teachpad remained pressed
-        RaycastHit hob;
-        if (Input.GetKey(KeyCode.KeypadEnter) && Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hob, 10f, button_mask) && haveTeach) {
-			GameObject touched = hob.collider.gameObject;
+        RaycastHit buttonHit;
+        if (Input.GetKey(KeyCode.KeypadEnter) && Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out buttonHit, 10f, button_mask) && haveTeach) {
+			GameObject touched = buttonHit.collider.gameObject;
 			pressed(touched);
 		}
 

@@ -17,7 +17,6 @@ public class autoMode : MonoBehaviour
     private Vector3 Startposition;
     private Vector3 Startrotation;
     private int Laenge_Anim;
-    private string str;
     public static float C_Rot;
 
     // Use this for initialization
@@ -39,8 +38,7 @@ public class autoMode : MonoBehaviour
             for (int x = 0; x < teileEinerZeile.Length; x++)
             {
                 Bewegung_string[l, x] = teileEinerZeile[x];
-                str = Bewegung_string[l,x];
-                Bewegung_float[l,x] = float.Parse(str, CultureInfo.InvariantCulture);
+                Bewegung_float[l,x] = float.Parse(Bewegung_string[l, x], CultureInfo.InvariantCulture);
             }            
         }
         Startposition = new Vector3(0f, 1.65f, 0.18f);

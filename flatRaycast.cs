@@ -54,10 +54,10 @@ public class flatRaycast : MonoBehaviour
     void Update()
     {
         //Press buttons on teachpad remained pressed
-        RaycastHit hob;
+        RaycastHit buttonHit;
         // Held buttons fire every frame while Enter is down, but only while the pendant is held.
-        if (Input.GetKey(KeyCode.KeypadEnter) && Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hob, 10f, button_mask) && haveTeach) {
-			GameObject touched = hob.collider.gameObject;
+        if (Input.GetKey(KeyCode.KeypadEnter) && Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out buttonHit, 10f, button_mask) && haveTeach) {
+			GameObject touched = buttonHit.collider.gameObject;
 			pressed(touched);
 		}
 

@@ -16,7 +16,7 @@ public class ray : MonoBehaviour
     public SteamVR_Action_Boolean button;
     private LineRenderer lineRender;
     Raycast script;
-    Valve.VR.InteractionSystem.Teleport script2;
+    Valve.VR.InteractionSystem.Teleport teleport;
     Vector3 finalPos;
     Vector3 iniPos;
     public float decal;
@@ -27,7 +27,7 @@ public class ray : MonoBehaviour
 
         cam = GetComponent<Camera>();
         script = FindObjectOfType<Raycast>();
-        script2 = FindObjectOfType<Valve.VR.InteractionSystem.Teleport>();
+        teleport = FindObjectOfType<Valve.VR.InteractionSystem.Teleport>();
     }
 
     // Update is called once per frame
